@@ -26,7 +26,7 @@ namespace Dradavik
 
                 // Sends a form-encoded POST; a network or HTTP error throws uncaught, so nothing
                 // is printed.
-                byte[] responseArray = request.UploadValues("https://creator.zoho.com/api/xml/opmanager/install/add/apikey=YOUR_API_KEY", parameters);
+                byte[] responseArray = request.UploadValues((Environment.GetEnvironmentVariable("ZOHO_CREATOR_URL") ?? "https://creator.zoho.com") + "/api/xml/opmanager/install/add/apikey=YOUR_API_KEY", parameters);
                 // Decodes with the machine's ANSI code page, so non-ASCII reply text may come out
                 // garbled.
                 string result = System.Text.Encoding.Default.GetString(responseArray);
