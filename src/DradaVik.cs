@@ -27,9 +27,9 @@ namespace Dradavik
                 // Sends a form-encoded POST; a network or HTTP error throws uncaught, so nothing
                 // is printed.
                 byte[] responseArray = request.UploadValues((Environment.GetEnvironmentVariable("ZOHO_CREATOR_URL") ?? "https://creator.zoho.com") + "/api/xml/opmanager/install/add/apikey=YOUR_API_KEY", parameters);
-                // Decodes with the machine's ANSI code page, so non-ASCII reply text may come out
+                // Decodes as UTF-8, not the machine's ANSI code page, so non-ASCII reply text does not come out
                 // garbled.
-                string result = System.Text.Encoding.Default.GetString(responseArray);
+                string result = System.Text.Encoding.UTF8.GetString(responseArray);
 
                 System.Console.WriteLine(result);
             }                     
